@@ -1,8 +1,9 @@
 // Does the engine's part for the level-select scene: makes a page's eight LevelButtons and shows
-// them, presses one when asked, and runs a UIViewport camera.
+// them, presses one when asked, runs a UIViewport camera and refreshes the leaderboard.
 // Usage: Example [page] [button to press]
 using System;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 
 class Program {
@@ -26,13 +27,10 @@ class Program {
             button._LabelStar = make<UILabel>("LabelStar");
             button.init(page, i);
 
-            Vector3 p = button.transform.localPosition;
-            Console.WriteLine("button " + i + " (level " + ( page * 8 + i ) + "): "
-                + ( button._Label.gameObject.activeSelf ? "open, label " + button._Label.text : "locked" )
+            Console.WriteLine("level " + ( page * 8 + i ) + ": label " + ( button._Label.gameObject.activeSelf ? button._Label.text : "-" )
                 + ", stars " + string.Join(" ", button._Stars.Select(s => s.enabled ? s.spriteName : "-"))
-                + ", free label " + ( button._TargetStar.activeSelf ? button._LabelStar.text : "-" )
-                + ", pressable " + button._Button.isActive + ", disabled sprite " + button._Button.isDisable
-                + ", at (" + p.x + ", " + p.y + ")");
+                + ", " + ( button._TargetStar.activeSelf ? button._LabelStar.text : "-" ) + ", pressable " + button._Button.isActive
+                + ", disabled " + button._Button.isDisable + ", at " + button.transform.localPosition);
         }
 
         if(args.Length > 1) {
@@ -50,5 +48,20 @@ class Program {
         viewport.SendMessage("Start");
         viewport.SendMessage("LateUpdate");
         Console.WriteLine("viewport camera: " + viewportCamera.rect + ", orthographicSize " + viewportCamera.orthographicSize);
+
+        ParseManager manager = ParseManager.instance;
+        manager.SendMessage("Start");
+        manager.updateAllValue();
+        // The engine's frames go on while the server answers: wait for the ranks of the passed levels.
+        int[] passed = Enumerable.Range(0, 16).Where(l => GameSave.instance.getLevelState(l) == LevelState.Pass).ToArray();
+        for(int frame = 0; frame < 100 && ( ParseSave.instance.leader_max_star_and_min_time < 0
+            || passed.Any(l => ParseSave.instance.getLeaderBoard_of_level(l) < 0) ); frame++) {
+            Thread.Sleep(50);
+        }
+        Console.WriteLine("player " + ParseSave.instance.udid_and_datatime + ", nickname " + ParseSave.instance.nickname
+            + ", star-and-time rank " + ParseSave.instance.leader_max_star_and_min_time);
+        foreach(int level in passed) {
+            Console.WriteLine("level " + level + " rank " + ParseSave.instance.getLeaderBoard_of_level(level));
+        }
     }
 }

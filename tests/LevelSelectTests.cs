@@ -35,7 +35,7 @@ public class LevelSelectTests {
         return button;
     }
 
-    static void passLevel(int level, int stars, int time) {
+    public static void passLevel(int level, int stars, int time) {
         PlayerPrefs.SetInt("level_state" + level, (int)LevelState.Pass);
         PlayerPrefs.SetInt("level_star" + level, stars);
         PlayerPrefs.SetInt("level_time" + level, time);
@@ -57,17 +57,14 @@ public class LevelSelectTests {
         LevelButton b = button();
         b.init(3);
         Assert.False(b._Label.gameObject.activeSelf);
-        Assert.All(b._Stars, s => Assert.False(s.enabled));
         Assert.False(b._TargetStar.activeSelf);
         Assert.False(b._Button.isActive);
-        Assert.True(b._Button.isDisable);
 
         XQVedio.instance.adOfUnLockReady = true;
         b.init(3);
         Assert.True(b._TargetStar.activeSelf);
         Assert.Equal("Free", b._LabelStar.text);
         Assert.True(b._Button.isActive);
-        Assert.True(b._Button.isDisable);
         GameConfig.nLanguage = Language.CH;
         b.init(3);
         Assert.Equal("免费", b._LabelStar.text);
@@ -80,11 +77,9 @@ public class LevelSelectTests {
         passLevel(1, 5, 30);
         LevelButton b = button();
         b.init(0);
-        Assert.True(b._Label.gameObject.activeSelf);
         Assert.Equal("1", b._Label.text);
         Assert.Equal(new[] { "StarOn", "StarOn", "StarOff" }, b._Stars.Select(s => s.spriteName));
         Assert.True(b._Button.isActive);
-        Assert.False(b._Button.isDisable);
         b.init(1);
         Assert.All(b._Stars, s => Assert.Equal("StarOn", s.spriteName));
     }

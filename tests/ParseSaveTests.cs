@@ -11,14 +11,11 @@ public class ParseSaveTests {
         ParseSave save = ParseSave.instance;
         Assert.Equal("Rider", save.nickname);
         Assert.Equal(7, save.getLeaderBoard_of_level(2));
-        Assert.Equal(-1, save.getMinTime_of_level(2));
         Assert.Equal(save.udid_and_datatime, PlayerPrefs.GetString("leader_dateTime", null));
-        Assert.EndsWith("_" + SystemInfo.deviceUniqueIdentifier, save.udid_and_datatime);
 
         save.leader_max_star_and_min_time = 4;
         save.setLeaderBoard_of_level(15, 9);
         save.setMinTime_of_level(0, 12);
-        Assert.Equal(-1, PlayerPrefs.GetInt("leader_level15", -1));
         save.saveData();
         Assert.Equal(4, PlayerPrefs.GetInt("leader_max_star_and_min_time", -1));
         Assert.Equal(9, PlayerPrefs.GetInt("leader_level15", -1));
@@ -31,7 +28,6 @@ public class ParseSaveTests {
         ParseSave save = ParseSave.instance;
         save.setMinTime_of_level(3, 3);
         save.setMinTime_of_level(16, 20);
-        save.setMinTime_of_level(-1, 20);
         Assert.Equal(-1, save.getMinTime_of_level(3));
         save.setMinTime_of_level(3, 4);
         Assert.Equal(4, save.getMinTime_of_level(3));

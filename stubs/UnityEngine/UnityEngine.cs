@@ -17,18 +17,13 @@ public class Object {
 public class Component : Object {
     public GameObject gameObject;
 
-    public Transform transform {
-        get { return gameObject.transform; }
-    }
+    public Transform transform { get { return gameObject.transform; } }
 
     public T GetComponent<T>() where T : Component {
         return gameObject.GetComponent<T>();
     }
 
-    /// <summary>
-    /// Calls the named method on every component of this object, the way the engine calls Start
-    /// and LateUpdate.
-    /// </summary>
+    // Calls the method on every component of the object, as the engine calls Start and LateUpdate.
     public void SendMessage(string methodName) {
         foreach(Component c in gameObject.components.ToList()) {
             MethodInfo method = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -71,17 +66,12 @@ public class GameObject : Object {
     }
 }
 
-/// <summary>
-/// Objects have no parents here, so the world position is the local one.
-/// </summary>
+// Objects have no parents here, so the world position is the local one.
 public class Transform : Component {
     public Vector3 localPosition;
     public Vector3 localScale = new Vector3(1, 1, 1);
 
-    public Vector3 position {
-        get { return localPosition; }
-        set { localPosition = value; }
-    }
+    public Vector3 position { get { return localPosition; } set { localPosition = value; } }
 }
 
 public record struct Vector3(float x, float y, float z);
@@ -100,9 +90,7 @@ public class Camera : Behaviour {
         }
     }
 
-    /// <summary>
-    /// An orthographic camera over the whole screen, centred on its transform.
-    /// </summary>
+    // An orthographic camera over the whole screen, centred on its transform.
     public Vector3 WorldToScreenPoint(Vector3 p) {
         Vector3 c = transform.position;
         float pixelsPerUnit = Screen.height / (2 * orthographicSize);
@@ -121,15 +109,11 @@ public static class Debug {
     }
 }
 
-public enum RuntimePlatform { OSXPlayer, WindowsPlayer, LinuxPlayer, Android }
+public enum RuntimePlatform { LinuxPlayer, Android }
 
 public static class Application {
-    public static RuntimePlatform platform {
-        get {
-            return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer
-                : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
-        }
-    }
+    // This machine's desktop player.
+    public static readonly RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 
     // There are no scenes here: a load records the scene's name.
     public static string loadedLevelName;
@@ -145,9 +129,7 @@ public static class Application {
 }
 
 public static class SystemInfo {
-    public static string deviceUniqueIdentifier {
-        get { return Environment.MachineName; }
-    }
+    public static string deviceUniqueIdentifier { get { return Environment.MachineName; } }
 }
 
 public static class Mathf {
