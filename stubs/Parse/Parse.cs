@@ -92,7 +92,7 @@ public class ParseQuery<T> where T : ParseObject {
             if(orderKey != null) {
                 rows = rows.OrderBy(r => r.data.GetValueOrDefault(orderKey), Comparer<object>.Default);
             }
-            return rows.Select(r => r.fetched()).ToList();
+            return rows.ToList();
         }
     }
 
@@ -101,7 +101,7 @@ public class ParseQuery<T> where T : ParseObject {
     }
 
     public Task<T> FirstOrDefaultAsync() {
-        return Task.Run(() => (T)find().FirstOrDefault());
+        return Task.Run(() => (T)find().FirstOrDefault()?.fetched());
     }
 }
 
