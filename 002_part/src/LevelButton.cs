@@ -15,8 +15,8 @@ public class LevelButton : MonoBehaviour
     public UILabel _Label_Leader;
     private int _Leader;
 
-    Vector3 POS_LAGRE_LEVEL = new Vector3(-22f,10,-10);
-    Vector3 SCALE_LAGRE_LEVEL = new Vector3(40, 40, 1);
+    Vector3 POS_LARGE_LEVEL = new Vector3(-22f,10,-10);
+    Vector3 SCALE_LARGE_LEVEL = new Vector3(40, 40, 1);
 
     Vector3 POS_SMALL_LEVEL = new Vector3(0, 34, -1);
     Vector3 SCALE_SMALL_LEVEL = new Vector3(32, 32, 1);
@@ -82,8 +82,8 @@ public class LevelButton : MonoBehaviour
         {
             _Label.gameObject.SetActive(true);
 
-            _Label.transform.localPosition = POS_LAGRE_LEVEL;
-            _Label.transform.localScale = SCALE_LAGRE_LEVEL;
+            _Label.transform.localPosition = POS_LARGE_LEVEL;
+            _Label.transform.localScale = SCALE_LARGE_LEVEL;
 
             // Displayed numbers are 1-based while _iLevel is 0-based.
             _Label.text = string.Empty + (1 + _iLevel);

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 public class ParseLeaderBoard_Level : ParseLeaderBoard {
 
     const string _key_of_score_passlevel = "pass";
-    const string _ket_of_score_star = "star";
+    const string _key_of_score_star = "star";
     const string _key_of_score_usedtime = "time";
 
     // This player's row, and the last request on it; each request waits for the one before.
@@ -75,12 +75,12 @@ public class ParseLeaderBoard_Level : ParseLeaderBoard {
                 }
             }
             _row[_key_of_score_passlevel] = pass;
-            _row[_ket_of_score_star] = star;
+            _row[_key_of_score_star] = star;
             _row[_key_of_score_usedtime] = time;
             _row.SaveAsync().Wait();
             ParseSave.instance.leader_max_star_and_min_time =
-                query().WhereGreaterThan(_ket_of_score_star, star).CountAsync().Result
-                + query().WhereEqualTo(_ket_of_score_star, star).WhereLessThan(_key_of_score_usedtime, time).CountAsync().Result;
+                query().WhereGreaterThan(_key_of_score_star, star).CountAsync().Result
+                + query().WhereEqualTo(_key_of_score_star, star).WhereLessThan(_key_of_score_usedtime, time).CountAsync().Result;
         });
     }
 
