@@ -7,7 +7,7 @@ using System;
 /// </summary>
 public class ParseSave {
 
-    private ParseData mParseData = new ParseData();
+    private ParseData mParseData;
     ParseSave() {
         mParseData = new ParseData();
 
@@ -152,7 +152,7 @@ public class ParseSave {
     public void setBeatout_pre(int pre) {
         // Clamps to 0..100, e.g. 130 becomes 100 and -5 becomes 0.
         pre = Mathf.Min(100,pre);
-        pre = Mathf.Max(0, pre); ;
+        pre = Mathf.Max(0, pre);
         mParseData.n_leaderBoard_of_beatout_pre = pre;
     }
 
