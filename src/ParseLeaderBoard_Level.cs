@@ -36,7 +36,7 @@ public class ParseLeaderBoard_Level : ParseLeaderBoard {
             _os = "pc";
         }
         Debug.Log("查找玩家信息");
-        _lastRequest = ParseObject.GetQuery(_key_of_classname).WhereEqualTo(_key_of_udid, _udid)
+        _lastRequest = query().WhereEqualTo(_key_of_udid, _udid)
             .FirstOrDefaultAsync().ContinueWith(t => {
                 _row = t.Result;
                 if(_row == null) {
